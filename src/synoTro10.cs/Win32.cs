@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace synoTro
+{
+    public class Win32
+    {
+        private const int INVALID_HANDLE_VALUE = -1;
+        [DllImport("kernel32.dll", SetLastError = true, EntryPoint = "FindFirstFile",CharSet=CharSet.Auto)]
+        public static extern int FindFirstFile(string lpFileName, ref WIN32_FIND_DATA lpFindFileData);
+
+        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Auto, EntryPoint = "FindNextFile")]
+        private static extern Boolean FindNextFile(int hndFindFile, ref WIN32_FIND_DATA lpFindFileData);
+
+
+        [DllImport("kernel32.dll", EntryPoint = "FindClose")]
+        public static extern bool FindClose(int hFindFile);
+        [DllImport("Kernel32.dll",EntryPoint="GetFileAttributesEx")]
+        public static extern bool GetFileAttributesEx(string FileName, int fInfoLevelId, ref WIN32_FILE_ATTRIBUTE_DATA lpFileInformation);
+
+        [DllImport("kernel32.dll", EntryPoint = "GenerateConsoleCtrlEvent")]
+        public static extern bool GenerateConsoleCtrlEvent(int dwCtrlEvent, int dwProcessGroupId);
+        [DllImport("kernel32.dll", EntryPoint = "SetConsoleCtrlHandler")]
+        public static extern bool SetConsoleCtrlHandler(IntPtr handlerRoutine, bool add);
+        [DllImport("kernel32.dll", EntryPoint = "AttachConsole")]
+        public static extern bool AttachConsole(int dwProcessId);
+        public static Int64 Tolong(int height,int low)
+        {
+            Int64 clong = (UInt32)height;
+			clong = clong << 32;
+			clong = clong | (UInt32)low;
+			return clong;
+        }
+
+        public static DateTime CreationTime(Win32.FILETIME myData)
+        {
+            long temMyDat = Tolong(myData.dwHighDateTime, myData.dwLowDateTime);
+            return DateTime.FromFileTimeUtc(temMyDat).ToLocalTime();
+        }
+        private static MyFileInfoClass GetFileInfo(Win32.WIN32_FIND_DATA FileData,string thePath)
+        {
+            MyFileInfoClass MyFileInfo = new MyFileInfoClass();
+            MyFileInfo.FileName = FileData.cFileName;
+            MyFileInfo.FileSize = Win32.Tolong(FileData.nFileSizeHigh, FileData.nFileSizeLow);
+            MyFileInfo.FileWriteTime = Win32.CreationTime(FileData.ftLastWriteTime);
+            MyFileInfo.DirYn = ((FileData.dwFileAttributes & 0x10) != 0 );
+            return MyFileInfo;
+        }
+
+        public static bool GetFileInfoEx(ref MyFileInfoClass theFile, string FullPath,bool ShowExtYn)
+        {
+            WIN32_FILE_ATTRIBUTE_DATA fileData = new WIN32_FILE_ATTRIBUTE_DATA();
+            bool tf =  GetFileAttributesEx(FullPath, 0, ref fileData);
+            if (tf)
+            {
+                theFile.FileWriteTime = Win32.CreationTime(fileData.ftLastWriteTime);
+                theFile.FileCreationTime = Win32.CreationTime(fileData.ftCreationTime);
+                theFile.FileLastAcccessTime = Win32.CreationTime(fileData.ftLastAccessTime);
+                theFile.FileSize = Win32.Tolong(fileData.nFileSizeHigh, fileData.nFileSizeLow);
+                if ((fileData.dwFileAttributes & 0x10) != 0 ){ theFile.DirYn = true; }
+            }
+            return tf;
+        }
+
+        public static DateTime GetFileDate(string FileName)
+        {
+            WIN32_FIND_DATA winFind =new WIN32_FIND_DATA();
+           
+            int Handl=-1;
+            Handl =  Win32.FindFirstFile(FileName, ref winFind);
+            if (Handl != -1)
+            {
+                Win32.FindClose(Handl);
+                return Win32.CreationTime(winFind.ftLastWriteTime);
+            }
+            else
+            {
+                return DateTime.MinValue;
+            }
+        }
+
+        public static DateTime GetFileDateA(string FileName)
+        {
+            Win32.WIN32_FILE_ATTRIBUTE_DATA winFind = new Win32.WIN32_FILE_ATTRIBUTE_DATA();
+            bool Handl = GetFileAttributesEx(FileName, 0,ref winFind);
+            if (Handl)
+            {
+                return Win32.CreationTime(winFind.ftLastWriteTime);
+            }
+            else
+            {
+                return DateTime.MinValue;
+            }
+        }
+        public static Int64 GetFileSize(string FileName)
+        {
+            Win32.WIN32_FILE_ATTRIBUTE_DATA winFind = new Win32.WIN32_FILE_ATTRIBUTE_DATA();
+            bool Handl = Win32.GetFileAttributesEx(FileName, 0,ref winFind);
+            if (Handl==true)
+            {
+               return Win32.Tolong(winFind.nFileSizeHigh,winFind.nFileSizeLow);
+            }
+            else
+            {
+                return 0;
+            }
+        }
+
+        public static IEnumerable<MyFileInfoClass> GetFileInDir_Simple(string rootDir)
+        {
+            if (!rootDir.EndsWith(@"\"))
+            {
+                rootDir += @"\";
+
+            }
+			Win32.WIN32_FIND_DATA FindFileData = new WIN32_FIND_DATA();
+			Int32 hFind = INVALID_HANDLE_VALUE;
+			hFind = Win32.FindFirstFile(System.IO.Path.Combine(rootDir, @"*.*"), ref FindFileData);
+			if (hFind != INVALID_HANDLE_VALUE)
+			{
+				do
+				{
+					if (!FindFileData.cFileName.Equals(".") && !FindFileData.cFileName.Equals(".."))
+					{
+						MyFileInfoClass FileInfo = GetFileInfo(FindFileData, rootDir);
+                        yield return FileInfo;
+					}
+				} while (FindNextFile(hFind, ref FindFileData)==true);
+
+				Win32.FindClose(hFind);
+			}
+        }
+
+        public static bool FileExisits(string FullPath)
+        {
+			WIN32_FILE_ATTRIBUTE_DATA fileData = new WIN32_FILE_ATTRIBUTE_DATA();
+            bool tf = GetFileAttributesEx(FullPath, 0, ref fileData);
+            return tf;
+        }
+
+		[StructLayout(LayoutKind.Sequential)]
+		public struct FILETIME
+		{
+			public Int32 dwLowDateTime;
+			public Int32 dwHighDateTime;
+		}
+		[StructLayout(LayoutKind.Sequential,CharSet=CharSet.Unicode)]
+		public struct WIN32_FIND_DATA
+		{
+			public int             dwFileAttributes;
+			public FILETIME        ftCreationTime;
+			public FILETIME        ftLastAccessTime;
+			public FILETIME        ftLastWriteTime;
+			public int             nFileSizeHigh;
+			public int             nFileSizeLow;
+			public int             dwReserved0;
+			public int             dwReserved1;
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
+			public string           cFileName;
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=14)]
+			public string           cAlternateFileName;
+		}
+		[StructLayout(LayoutKind.Sequential)]
+		public struct WIN32_FILE_ATTRIBUTE_DATA
+		{
+			public int dwFileAttributes;
+			public FILETIME ftCreationTime;
+			public FILETIME ftLastAccessTime;
+			public FILETIME ftLastWriteTime;
+			public int nFileSizeHigh;
+			public int nFileSizeLow;
+		}
+        
+
+        }
+}
