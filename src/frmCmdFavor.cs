@@ -4,7 +4,7 @@ namespace synoTro
     using System.Drawing;
     using System.Windows.Forms;
     using System.Collections.Generic;
-    using xmlData;
+    using static synoTro.xmlData;
 
 
     public partial class frmCmdFavor : Form
@@ -77,9 +77,9 @@ namespace synoTro
                 DataGridViewRow row = exGrid1.Rows[i];
                 if (row.Selected)
                 {
+                    row.Selected = false;
                     exGrid1.Rows.Remove(row);
                     cmdList.RemoveAt(i);
-                    row.Selected = false;
                     DataChangeYn = true;
                 }
             }

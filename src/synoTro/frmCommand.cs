@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using synoTro.Properties;
-using xmlData;
+using static synoTro.xmlData;
 
 namespace synoTro
 {
@@ -95,9 +95,9 @@ namespace synoTro
 				r = exGrid1.Rows[i];
 				if (r.Selected == true)
 				{
+					r.Selected = false;
 					exGrid1.Rows.Remove(r);
 					cmdList.RemoveAt(i);
-					r.Selected = false;
 					this.DataChangeYn = true;
 				}
 			}
