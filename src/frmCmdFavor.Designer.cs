@@ -89,6 +89,7 @@ namespace synoTro
             this.exGrid1.VirtualMode = true;
             this.exGrid1.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.exGrid1_CellValueNeeded);
             this.exGrid1.CellValuePushed += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.exGrid1_CellValuePushed);
+            this.exGrid1.exGridSort += new exGrid.exGridSortDelegate(this.exGrid1_exGridSort);
             // 
             // Col_xh
             // 

@@ -4,6 +4,7 @@ namespace synoTro
     using System.Drawing;
     using System.Windows.Forms;
     using System.Collections.Generic;
+    using System.Linq;
     using static synoTro.xmlData;
 
 
@@ -110,20 +111,38 @@ namespace synoTro
         {
             if (e.ColumnIndex < 0 || e.RowIndex < 0) return;
 
-            string colName = exGrid1.Columns[e.ColumnIndex].Name;
+            e.Value = GetColValue(cmdList[e.RowIndex], exGrid1.Columns[e.ColumnIndex].Name);
+        }
+
+        private object GetColValue(CommandInfo info, string colName)
+        {
             if (colName == "Col_Title")
             {
-                e.Value = cmdList[e.RowIndex].Title;
+                return info.Title;
             }
             else if (colName == "Col_Command")
             {
-                e.Value = cmdList[e.RowIndex].Command;
+                return info.Command;
             }
             else if (colName == "Col_xh")
             {
-                e.Value = cmdList[e.RowIndex].xh;
+                return info.xh;
             }
+            return null;
+        }
 
+        /// <summary>
+        /// 按列排序: 1升序,2降序,0不排序(按xh)
+        /// </summary>
+        private void exGrid1_exGridSort(int colIndex, int sort)
+        {
+            string colName = exGrid1.Columns[colIndex].Name;
+            cmdList.Sort(CompareXh);
+            if (sort == 1)
+                cmdList = cmdList.OrderBy(info => GetColValue(info, colName)).ToList();
+            else if (sort == 2)
+                cmdList = cmdList.OrderByDescending(info => GetColValue(info, colName)).ToList();
+            exGrid1.Refresh();
         }
 
         private void exGrid1_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using synoTro.Properties;
@@ -181,25 +182,44 @@ namespace synoTro
 			}
 
 
-			string colName = exGrid1.Columns[e.ColumnIndex].Name;
+			e.Value = GetColValue(cmdList[e.RowIndex], exGrid1.Columns[e.ColumnIndex].Name);
+		}
 
+		private object GetColValue(CommandInfo cmdInfo, string colName)
+		{
 			if (colName == "Col_Title")
 			{
-				e.Value = cmdList[e.RowIndex].Title;
+				return cmdInfo.Title;
 			}
 			else if (colName == "Col_Command")
 			{
-				e.Value = cmdList[e.RowIndex].Command;
+				return cmdInfo.Command;
 			}
 			else if (colName == "Col_Memo")
 			{
-				e.Value = cmdList[e.RowIndex].Memo;
+				return cmdInfo.Memo;
 			}
 			else if (colName == "Col_xh")
 			{
-				e.Value = cmdList[e.RowIndex].xh;
+				return cmdInfo.xh;
 			}
+			return null;
+		}
 
+		// 按列排序: 1升序,2降序,0不排序(按序号)
+		private void exGrid1_exGridSort(int colIndex, int sort)
+		{
+			string colName = exGrid1.Columns[colIndex].Name;
+			cmdList.Sort(CompareXh);
+			if (sort == 1)
+			{
+				cmdList = cmdList.OrderBy(cmdInfo => GetColValue(cmdInfo, colName)).ToList();
+			}
+			else if (sort == 2)
+			{
+				cmdList = cmdList.OrderByDescending(cmdInfo => GetColValue(cmdInfo, colName)).ToList();
+			}
+			exGrid1.Refresh();
 		}
 		// 更改值
 		private void exGrid1_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
@@ -429,6 +449,7 @@ namespace synoTro
 			this.exGrid1.CellValueNeeded += new DataGridViewCellValueEventHandler(this.exGrid1_CellValueNeeded);
 			this.exGrid1.CellValuePushed += new DataGridViewCellValueEventHandler(this.exGrid1_CellValuePushed);
 			this.exGrid1.KeyDown += new KeyEventHandler(this.exGrid1_KeyDown);
+			this.exGrid1.exGridSort += new exGrid.exGridSortDelegate(this.exGrid1_exGridSort);
 			//
 			// Col_xh
 			//

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static synoTro.xmlData;
@@ -141,6 +142,28 @@ namespace synoTro.Tests
             Click(frm, "Save_toolStripButton");
             Assert.Empty(messages);
             Assert.Equal(2, new xmlData().Command_GetInfos().Count);
+        }
+
+        [Theory]
+        [InlineData(typeof(frmCmdFavor))]
+        [InlineData(typeof(frmCommand))]
+        public void GridSortMenu_SortsByTheClickedColumn_NoSortGoesBackToXh(Type formType)
+        {
+            List<CommandInfo> rows = Commands("b|1|1", "c|2|2", "a|3|3");
+            dataClass.MainXml.SaveCmdFavor(rows);
+            dataClass.MainXml.SaveCommandXml(rows);
+            Form frm = (Form)Activator.CreateInstance(formType);
+            frm.Show();
+            exGrid grid = Ui.Get<exGrid>(frm, "exGrid1");
+            // Mono 不把列标题上的鼠标事件交给 OnCellMouseUp: 像它一样记下打开菜单的列
+            typeof(exGrid).GetField("MouseAtCol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, grid.Columns["Col_Title"].Index);
+
+            Ui.Get<ToolStripMenuItem>(grid, "Sort_DescToolStripMenuItem").PerformClick();
+            Assert.Equal(new[] { "c", "b", "a" }, Column(grid, "Col_Title"));
+            Ui.Get<ToolStripMenuItem>(grid, "Sort_AscToolStripMenuItem").PerformClick();
+            Assert.Equal(new[] { "a", "b", "c" }, Column(grid, "Col_Title"));
+            Ui.Get<ToolStripMenuItem>(grid, "CancelSortToolStripMenuItem").PerformClick();
+            Assert.Equal(new[] { "b", "c", "a" }, Column(grid, "Col_Title"));
         }
 
         [Fact]
