@@ -29,7 +29,7 @@ typedef struct {
 } WIN32_FILE_ATTRIBUTE_DATA;
 
 typedef struct {
-    WIN32_FILE_ATTRIBUTE_DATA info;
+    WIN32_FILE_ATTRIBUTE_DATA info;  /* the same first fields as WIN32_FILE_ATTRIBUTE_DATA */
     uint32_t dwReserved0, dwReserved1;
     uint16_t cFileName[260];
     uint16_t cAlternateFileName[14];
@@ -37,7 +37,7 @@ typedef struct {
 
 #define FILE_ATTRIBUTE_DIRECTORY 0x10
 #define FILE_ATTRIBUTE_NORMAL 0x80
-#define MAX_FIND 64
+#define MAX_FIND 1024
 
 /* an open search: the folder and its matching names, in order */
 typedef struct { char *dir; struct dirent **names; int count, next; } FindState;
@@ -118,7 +118,14 @@ int FindFirstFile(const char *lpFileName, WIN32_FIND_DATA *lpFindFileData)
     FindState *f = calloc(1, sizeof(FindState));
     int n, i, h;
 
-    f->dir = strdup(slash == path ? "/" : slash ? (*slash = 0, path) : ".");
+    if (slash == NULL)
+        f->dir = strdup(".");
+    else if (slash == path)
+        f->dir = strdup("/");
+    else {
+        *slash = 0;
+        f->dir = strdup(path);
+    }
     if (strcmp(pattern, "*.*") == 0)
         pattern = "*";  /* on Windows *.* also matches names without a dot */
     n = scandir(f->dir, &f->names, NULL, compare_names);
