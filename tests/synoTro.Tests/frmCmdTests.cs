@@ -156,14 +156,20 @@ namespace synoTro.Tests
             Assert.Equal(new[] { "/delete", "/persistent:" }, Tips());
         }
 
+        // 按键像控件自己那样从框的KeyDown进来(Mono的ComboBox也在那里用↑↓翻历史),框里已有一行历史
         [Fact]
-        public void Colon_ListsTheParametersValues_EnterTakesOne()
+        public void Colon_ListsTheParametersValues_DownAndEnterTakeOne_NotAHistoryLine()
         {
+            Run("echo hi there");
+            box.SelectedIndex = -1;  // 在框里打字后没有选中的历史行
             Type("dir /a:");
             Assert.Equal(new[] { ":a", ":d", ":h", ":r", ":s" }, Tips());
-            Key(Keys.Down);
-            Key(Keys.Return);
+            Ui.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Ui.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
             Assert.Equal("dir /a:d", box.Text);
+            box.SelectedIndex = -1;  // 没有提示列表时↑仍翻历史
+            Ui.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Up));
+            Assert.Equal("echo hi there", box.Text);
 
             box.Text = "";
             Type("net user /active:");
