@@ -72,6 +72,7 @@ namespace synoTro
         public void SaveCmdXml(List<cmdInfo> lst)
         {
             SaveXml(cmdFile, lst);
+            Init();  // 重新装载，再打开编辑命令时显示保存的数据
         }
 
         public List<CommandInfo> cmdFavor_GetInfos()

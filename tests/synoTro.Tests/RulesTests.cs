@@ -49,7 +49,7 @@ namespace synoTro.Tests
         }
 
         [Fact]
-        public void XmlData_CommandTips_EachGetIsAFreshList_SavedTipsReadAfterANewInit()
+        public void XmlData_CommandTips_EachGetIsAFreshList_SavedTipsReadBackAtOnce()
         {
             xmlData data = new xmlData();
             data.Init();
@@ -62,9 +62,8 @@ namespace synoTro.Tests
             string shipped = File.ReadAllText(Path.Combine(dataFolder, "cmd.xml"));
             try {
                 data.SaveCmdXml(tips);
-                Assert.Equal("cd", data.cmd_GetInfos()[0].cmdName);
-                data.Init();
                 Assert.Equal("changed", data.cmd_GetInfos()[0].cmdName);
+                Assert.Equal(tips.Count, data.cmd_GetInfos().Count);
             }
             finally {
                 File.WriteAllText(Path.Combine(dataFolder, "cmd.xml"), shipped);
