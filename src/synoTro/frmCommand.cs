@@ -117,6 +117,7 @@ namespace synoTro
 			{
 				cmdList.Sort(CompareXh);
 				dataClass.MainXml.SaveCommandXml(cmdList);
+				this.DataChangeYn = false;
 				exGrid1.Refresh();
 			}
 			return yn;

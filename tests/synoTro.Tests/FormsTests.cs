@@ -101,7 +101,7 @@ namespace synoTro.Tests
         }
 
         [Fact]
-        public void Command_RefusesRepeatedCommands_RunsTheCurrentRow()
+        public void Command_RefusesRepeatedCommands_RunsTheCurrentRow_ClosesWithoutAQuestionAfterASave()
         {
             string marker = Path.Combine(folder, "ran");
             string script = Path.Combine(folder, "run.sh");
@@ -140,8 +140,10 @@ namespace synoTro.Tests
 
             messages = Ui.WhenMessageBox();
             Click(frm, "Save_toolStripButton");
-            Assert.Empty(messages);
             Assert.Equal(2, new xmlData().Command_GetInfos().Count);
+            frm.Close();
+            Assert.Empty(messages);
+            Assert.False(frm.Visible);
         }
 
         [Theory]
