@@ -111,12 +111,13 @@ static void free_find(FindState *f)
 }
 
 /* lpFileName: a folder and a pattern such as C:\dir\*.* ; returns a handle, -1 when nothing matches */
-int FindFirstFile(const char *lpFileName, WIN32_FIND_DATA *lpFindFileData)
+intptr_t FindFirstFile(const char *lpFileName, WIN32_FIND_DATA *lpFindFileData)
 {
     char *path = to_unix(lpFileName), *slash = strrchr(path, '/');
     const char *pattern = slash ? slash + 1 : path;
     FindState *f = calloc(1, sizeof(FindState));
-    int n, i, h;
+    int n, i;
+    intptr_t h;
 
     if (slash == NULL)
         f->dir = strdup(".");
@@ -147,7 +148,7 @@ int FindFirstFile(const char *lpFileName, WIN32_FIND_DATA *lpFindFileData)
     return h;
 }
 
-int FindNextFile(int hFindFile, WIN32_FIND_DATA *lpFindFileData)
+int FindNextFile(intptr_t hFindFile, WIN32_FIND_DATA *lpFindFileData)
 {
     FindState *f = (hFindFile >= 0 && hFindFile < MAX_FIND) ? finds[hFindFile] : NULL;
     if (f == NULL || f->next >= f->count)
@@ -156,7 +157,7 @@ int FindNextFile(int hFindFile, WIN32_FIND_DATA *lpFindFileData)
     return 1;
 }
 
-int FindClose(int hFindFile)
+int FindClose(intptr_t hFindFile)
 {
     if (hFindFile < 0 || hFindFile >= MAX_FIND || finds[hFindFile] == NULL)
         return 0;

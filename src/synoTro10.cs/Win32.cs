@@ -6,17 +6,17 @@ namespace synoTro
 {
     public class Win32
     {
-        private const int INVALID_HANDLE_VALUE = -1;
+        private static readonly IntPtr INVALID_HANDLE_VALUE = new IntPtr(-1);
         [DllImport("kernel32.dll", SetLastError = true, EntryPoint = "FindFirstFile",CharSet=CharSet.Auto)]
-        public static extern int FindFirstFile(string lpFileName, ref WIN32_FIND_DATA lpFindFileData);
+        public static extern IntPtr FindFirstFile(string lpFileName, ref WIN32_FIND_DATA lpFindFileData);
 
         [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Auto, EntryPoint = "FindNextFile")]
-        private static extern Boolean FindNextFile(int hndFindFile, ref WIN32_FIND_DATA lpFindFileData);
+        private static extern Boolean FindNextFile(IntPtr hndFindFile, ref WIN32_FIND_DATA lpFindFileData);
 
 
         [DllImport("kernel32.dll", EntryPoint = "FindClose")]
-        public static extern bool FindClose(int hFindFile);
-        [DllImport("Kernel32.dll",EntryPoint="GetFileAttributesEx")]
+        public static extern bool FindClose(IntPtr hFindFile);
+        [DllImport("Kernel32.dll",EntryPoint="GetFileAttributesEx",CharSet=CharSet.Auto)]
         public static extern bool GetFileAttributesEx(string FileName, int fInfoLevelId, ref WIN32_FILE_ATTRIBUTE_DATA lpFileInformation);
 
         [DllImport("kernel32.dll", EntryPoint = "GenerateConsoleCtrlEvent")]
@@ -67,9 +67,9 @@ namespace synoTro
         {
             WIN32_FIND_DATA winFind =new WIN32_FIND_DATA();
            
-            int Handl=-1;
+            IntPtr Handl=INVALID_HANDLE_VALUE;
             Handl =  Win32.FindFirstFile(FileName, ref winFind);
-            if (Handl != -1)
+            if (Handl != INVALID_HANDLE_VALUE)
             {
                 Win32.FindClose(Handl);
                 return Win32.CreationTime(winFind.ftLastWriteTime);
@@ -115,20 +115,25 @@ namespace synoTro
 
             }
 			Win32.WIN32_FIND_DATA FindFileData = new WIN32_FIND_DATA();
-			Int32 hFind = INVALID_HANDLE_VALUE;
+			IntPtr hFind = INVALID_HANDLE_VALUE;
 			hFind = Win32.FindFirstFile(System.IO.Path.Combine(rootDir, @"*.*"), ref FindFileData);
 			if (hFind != INVALID_HANDLE_VALUE)
 			{
-				do
+				try
 				{
-					if (!FindFileData.cFileName.Equals(".") && !FindFileData.cFileName.Equals(".."))
+					do
 					{
-						MyFileInfoClass FileInfo = GetFileInfo(FindFileData, rootDir);
-                        yield return FileInfo;
-					}
-				} while (FindNextFile(hFind, ref FindFileData)==true);
-
-				Win32.FindClose(hFind);
+						if (!FindFileData.cFileName.Equals(".") && !FindFileData.cFileName.Equals(".."))
+						{
+							MyFileInfoClass FileInfo = GetFileInfo(FindFileData, rootDir);
+                            yield return FileInfo;
+						}
+					} while (FindNextFile(hFind, ref FindFileData)==true);
+				}
+				finally
+				{
+					Win32.FindClose(hFind);
+				}
 			}
         }
 

@@ -133,6 +133,11 @@ namespace synoTro.Tests
             Assert.False(info.DirYn);
             Assert.False(Win32.GetFileInfoEx(ref info, folder + "\\missing.txt", true));
             Assert.Empty(Win32.GetFileInDir_Simple(Path.Combine(folder, "missing")));
+
+            // 调用方提前停止列举时查找句柄也关闭,不会用完
+            for (int i = 0; i < 1100; i++)
+                Win32.GetFileInDir_Simple(folder).First();
+            Assert.Equal(3, Win32.GetFileInDir_Simple(folder).Count());
         }
     }
 }
