@@ -169,7 +169,7 @@ namespace synoTro.Tests
         }
 
         [Fact]
-        public void Grid_IncreaseNumbers_CopyCellAbove_Undo_Export()
+        public void Grid_IncreaseNumbers_CopyCellAbove_Undo_Paste_Export()
         {
             dataClass.MainXml.SaveCommandXml(Commands("a|x|5", "b|y|9", "c|z|9"));
             frmCommand frm = new frmCommand();
@@ -189,10 +189,40 @@ namespace synoTro.Tests
             Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
             Assert.Equal(new[] { "a", "b", "c" }, Column(grid, "Col_Title"));
 
+            // 粘贴时处理程序取消的单元格不变
+            grid.exGridPasting += (object sender, int col, int row, string value, ref bool cancelYn) => cancelYn = col == grid.Columns["Col_Command"].Index;
+            Clipboard.SetText("p\tq\tr");
+            grid.CurrentCell = grid["Col_Title", 2];
+            Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+            Assert.Equal(new[] { "7", "p", "z", "r" }, grid.Rows[2].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)));
+            Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
+
             string file = Path.Combine(folder, "out.xls");
             using (StreamWriter writer = File.CreateText(file))
                 Ui.Call(grid, "FillDataToExcel", writer);
             Assert.Equal(new[] { "序号\t标题\t命令\t说明", "5\ta\tx\t", "6\tb\ty\t", "7\tc\tz\t" }, File.ReadAllLines(file));
+        }
+
+        [Fact]
+        public void GridFind_StartsOnTheCurrentColumnAmongTheSearchableOnes_FindsTheNextMatch()
+        {
+            dataClass.MainXml.SaveCommandXml(Commands("a|x|1", "b|y|2"));
+            frmCommand frm = new frmCommand();
+            frm.Show();
+            exGrid grid = Ui.Get<exGrid>(frm, "exGrid1");
+            grid.ExFindColValues = new Dictionary<string, string> { { "Col_Title", "标题" }, { "Col_Command", "命令" } };
+            grid.CurrentCell = grid["Col_Title", 0];
+            object column = null;
+            Ui.WhenShown(f => f.GetType().Name == "GridFindForm", f => {
+                column = Ui.Get<ComboBox>(f, "comboBox_SelectCol").SelectedValue;
+                Ui.Get<ComboBox>(f, "comboBox_Find").Text = "b";
+                Ui.WhenMessageBox();  // 未找到
+                Ui.Get<Button>(f, "FindButton").PerformClick();
+                f.Close();
+            });
+            Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F));
+            Assert.Equal("Col_Title", column);
+            Assert.Equal(grid["Col_Title", 1], grid.CurrentCell);
         }
 
         [Fact]

@@ -378,7 +378,7 @@ namespace synoTro
                 }
                 if (errorText != "")
                 {
-                    if (this.edit.ErrYn)
+                    if (!this.edit.ErrYn)
                     {
                         base.Rows[e.RowIndex].ErrorText = errorText;
                         e.Cancel = true;
@@ -677,7 +677,7 @@ namespace synoTro
                             bool cancelYn = false;
                             if (this.exGridDelete != null)
                             {
-                                this.exGridDelete(this, cell.ColumnIndex, cell.RowIndex, cell.Value.ToString(), ref cancelYn);
+                                this.exGridDelete(this, cell.ColumnIndex, cell.RowIndex, Convert.ToString(cell.Value), ref cancelYn);
                             }
                             if (!cancelYn && !cell.ReadOnly)
                             {
@@ -770,6 +770,7 @@ namespace synoTro
                     }
                 }
             }
+            form.Dispose();
         }
 
         private void SetColStyle()
@@ -817,6 +818,7 @@ namespace synoTro
                     }
                 }
             }
+            form.Dispose();
         }
 
         private void FrozenColToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1209,7 +1211,7 @@ namespace synoTro
                         return;
                     }
                 }
-                else
+                else if (!cancelYn)
                 {
                     cell.Value = value;
                 }
@@ -1758,7 +1760,11 @@ namespace synoTro
             {
                 if (this.grid1.CurrentCell != null)
                 {
-                    this.comboBox_SelectCol.SelectedIndex = this.grid1.CurrentCell.ColumnIndex;
+                    int index = new List<string>(this._exFindColValues.Keys).IndexOf(this.grid1.Columns[this.grid1.CurrentCell.ColumnIndex].Name);
+                    if (index > -1)
+                    {
+                        this.comboBox_SelectCol.SelectedIndex = index;
+                    }
                 }
             }
 
