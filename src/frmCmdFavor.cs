@@ -160,7 +160,7 @@ namespace synoTro
             }
             else if (colName == "Col_xh")
             {
-                cmdList[e.RowIndex].xh= Convert.ToInt32(e.Value);
+                cmdList[e.RowIndex].xh= exGrid.GetIntValue(e.Value);
             }
             DataChangeYn = true;
         }

@@ -322,8 +322,7 @@ namespace synoTro
         string outMsg;
         void Command_Error(string msg)
         {
-            outMsg = msg;
-            Action act = GetMsg;
+            Action act = delegate() { outMsg = msg; GetMsg(); };
             output_textBox.Invoke(act);
             
         }
@@ -331,8 +330,7 @@ namespace synoTro
         ///Output输出的方法
         void Command_Output(string msg)
         {
-            outMsg = msg;
-            Action act = GetMsg;
+            Action act = delegate() { outMsg = msg; GetMsg(); };
             try {
                 output_textBox.Invoke(act);
             }
@@ -443,11 +441,12 @@ namespace synoTro
         string pattern_Param = @"^\w{1,50} {1,20}\w{1,50} ";
 
         Thread fillFilesThread;
+        readonly object fileInfoLstLock = new object();  // 装载线程、文件监视和界面共用tip.FileInfoLst
 
         // 挂起线程，获取当前目录文件
         private void FillFiles()
         {
-            if (fillFilesThread != null && fillFilesThread.ThreadState == System.Threading.ThreadState.Running) {
+            if (fillFilesThread != null && fillFilesThread.IsAlive) {
                 Console.WriteLine("StopFillFile");
                 StopFillFilesYn = true;
                 Thread.Sleep(20);
@@ -471,7 +470,8 @@ namespace synoTro
             foreach (MyFileInfoClass info in ls) {
                 if (StopFillFilesYn)
                     break;
-                tip.FileInfoLst.Add(info);
+                lock (fileInfoLstLock)
+                    tip.FileInfoLst.Add(info);
             }
         }
 
@@ -482,34 +482,36 @@ namespace synoTro
 
         private void fsw_Changed(object sender, FileSystemEventArgs e)
         {
-            if (e.ChangeType == WatcherChangeTypes.Created) {
-                addFileName = e.FullPath;
-                MyFileInfoClass info = new MyFileInfoClass();
-                info.FileName = e.Name;
-                Win32.GetFileInfoEx(ref info, addFileName, true);
-                tip.FileInfoLst.Add(info);
-                tip.FileSortYn = true;
-            }
-            else if (e.ChangeType == WatcherChangeTypes.Deleted) {
-                for (int i = 0; i < tip.FileInfoLst.Count; i++) {
-                    MyFileInfoClass t = tip.FileInfoLst[i];
-                    if (t.FileName == e.Name) {
-                        tip.FileInfoLst.RemoveAt(i);
-                        break;
-                    }
+            lock (fileInfoLstLock) {
+                if (e.ChangeType == WatcherChangeTypes.Created) {
+                    addFileName = e.FullPath;
+                    MyFileInfoClass info = new MyFileInfoClass();
+                    info.FileName = e.Name;
+                    Win32.GetFileInfoEx(ref info, addFileName, true);
+                    tip.FileInfoLst.Add(info);
+                    tip.FileSortYn = true;
                 }
-            }
-            else if (e.ChangeType == WatcherChangeTypes.Changed) {
-                if (e.FullPath != addFileName) {   // 有的时候会有两个Changed
+                else if (e.ChangeType == WatcherChangeTypes.Deleted) {
                     for (int i = 0; i < tip.FileInfoLst.Count; i++) {
                         MyFileInfoClass t = tip.FileInfoLst[i];
                         if (t.FileName == e.Name) {
-                            Win32.GetFileInfoEx(ref t, e.FullPath, true);
+                            tip.FileInfoLst.RemoveAt(i);
                             break;
                         }
                     }
                 }
-                addFileName = "";
+                else if (e.ChangeType == WatcherChangeTypes.Changed) {
+                    if (e.FullPath != addFileName) {   // 有的时候会有两个Changed
+                        for (int i = 0; i < tip.FileInfoLst.Count; i++) {
+                            MyFileInfoClass t = tip.FileInfoLst[i];
+                            if (t.FileName == e.Name) {
+                                Win32.GetFileInfoEx(ref t, e.FullPath, true);
+                                break;
+                            }
+                        }
+                    }
+                    addFileName = "";
+                }
             }
             Console.WriteLine("change:{0}", e.ChangeType);
         }
@@ -517,11 +519,13 @@ namespace synoTro
         // 重新命名的时候发生
         private void fsw_Renamed(object sender, RenamedEventArgs e)
         {
-            for (int i = 0; i < tip.FileInfoLst.Count; i++) {
-                MyFileInfoClass t = tip.FileInfoLst[i];
-                if (t.FileName == e.OldName) {
-                    t.FileName = e.Name;
-                    tip.FileSortYn = true;
+            lock (fileInfoLstLock) {
+                for (int i = 0; i < tip.FileInfoLst.Count; i++) {
+                    MyFileInfoClass t = tip.FileInfoLst[i];
+                    if (t.FileName == e.OldName) {
+                        t.FileName = e.Name;
+                        tip.FileSortYn = true;
+                    }
                 }
             }
             Console.WriteLine("rename:{0}", e.ChangeType);
@@ -549,26 +553,28 @@ namespace synoTro
             tip.DataLst = new List<CmdTipInfoStruct>();
 
 
-            if (tip.FileSortYn) {
-                tip.FileInfoLst.Sort(MySortClass.CompareFileInfo);
-                tip.FileSortYn = false;
-            }
-
-            foreach (MyFileInfoClass info in tip.FileInfoLst) {
-                bool addYn = true;
-                if (isDirYn && !info.DirYn) {
-                    addYn = false;
-                }
-                if (isFileYn && info.DirYn) {
-                    addYn = false;
+            lock (fileInfoLstLock) {
+                if (tip.FileSortYn) {
+                    tip.FileInfoLst.Sort(MySortClass.CompareFileInfo);
+                    tip.FileSortYn = false;
                 }
 
-                if (addYn) {
-                    CmdTipInfoStruct t = new CmdTipInfoStruct(info.FileName, "", "", info.FileWriteTime.ToString(), 0);
-                    t.FileSize = dataClass.GetFileSize_Long(info.FileSize);
-                    if (info.DirYn)
-                        t.Title = "目录";
-                    tip.DataLst.Add(t);
+                foreach (MyFileInfoClass info in tip.FileInfoLst) {
+                    bool addYn = true;
+                    if (isDirYn && !info.DirYn) {
+                        addYn = false;
+                    }
+                    if (isFileYn && info.DirYn) {
+                        addYn = false;
+                    }
+
+                    if (addYn) {
+                        CmdTipInfoStruct t = new CmdTipInfoStruct(info.FileName, "", "", info.FileWriteTime.ToString(), 0);
+                        t.FileSize = dataClass.GetFileSize_Long(info.FileSize);
+                        if (info.DirYn)
+                            t.Title = "目录";
+                        tip.DataLst.Add(t);
+                    }
                 }
             }
             tip.ShowFileInfoYn = true;
@@ -1213,6 +1219,7 @@ namespace synoTro
                     dataClass.MainXml.SaveCmdFavor(lst);
                     FillFavorList();
                 }
+                frm.Dispose();
             }
         }
 

@@ -197,6 +197,13 @@ namespace synoTro.Tests
             File.Delete(Path.Combine(folder, "z.txt"));
             Ui.Pump(500);
             Assert.True(Ui.WaitFor(() => { Key(Keys.Control | Keys.J); return Tips().SequenceEqual(new[] { "sub", "a b.txt", "new.txt" }); }), string.Join(",", Tips()));
+
+            // 装载线程和文件监视还在往列表里加文件时显示列表
+            for (int i = 0; i < 2000; i++)
+                File.WriteAllText(Path.Combine(folder, i + ".txt"), "");
+            Ui.Call(form, "FillFiles");
+            while (Ui.Get<Thread>(form, "fillFilesThread").IsAlive)
+                Key(Keys.Control | Keys.J);
         }
 
         [Fact]
