@@ -1,6 +1,6 @@
 /*
  * Stand-in for Windows' kernel32.dll, for running synoTro under Mono on Linux.
- * It is not part of synoTro: it holds only the seven functions that src/synoTro10.cs/Win32.cs
+ * It is not part of synoTro: it holds only the seven functions that src/synoTro/Win32.cs
  * calls, doing their work on the Linux file system and processes. src/synoTro.csproj builds it
  * into libkernel32.so beside the program, and src/App.config maps kernel32.dll to it.
  * Preloaded (LD_PRELOAD), it also lets Mono's FileSystemWatcher take a folder written the
