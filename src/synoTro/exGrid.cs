@@ -116,54 +116,54 @@ namespace synoTro
 
         private bool ConverCellValue(int col, string inValue, ref object outValue)
         {
-            bool flag = true;
+            bool okYn = true;
             if (inValue != string.Empty)
             {
                 switch (this.ExColPros[col].ColumnInputType)
                 {
                     case GridColumnInputType.intCol:
                     {
-                        int result = 0;
-                        flag = int.TryParse(inValue, out result);
-                        if (flag)
+                        int intValue = 0;
+                        okYn = int.TryParse(inValue, out intValue);
+                        if (okYn)
                         {
-                            outValue = result;
+                            outValue = intValue;
                         }
                         break;
                     }
                     case GridColumnInputType.Single:
                     {
-                        float num2 = 0f;
-                        flag = float.TryParse(inValue, out num2);
-                        if (flag)
+                        float singleValue = 0f;
+                        okYn = float.TryParse(inValue, out singleValue);
+                        if (okYn)
                         {
-                            outValue = num2;
+                            outValue = singleValue;
                         }
                         break;
                     }
                     case GridColumnInputType.Double:
                     {
-                        double num3 = 0.0;
-                        flag = double.TryParse(inValue, out num3);
-                        if (flag)
+                        double doubleValue = 0.0;
+                        okYn = double.TryParse(inValue, out doubleValue);
+                        if (okYn)
                         {
-                            outValue = num3;
+                            outValue = doubleValue;
                         }
                         break;
                     }
                     case GridColumnInputType.Decimal:
                     {
-                        decimal num4 = new decimal(0);
-                        flag = decimal.TryParse(inValue, out num4);
-                        if (flag)
+                        decimal decimalValue = 0m;
+                        okYn = decimal.TryParse(inValue, out decimalValue);
+                        if (okYn)
                         {
-                            outValue = num4;
+                            outValue = decimalValue;
                         }
                         break;
                     }
                     case GridColumnInputType.TextColumm:
-                        flag = inValue.Length <= this.ExColPros[col].ColMaxLength;
-                        if (flag)
+                        okYn = inValue.Length <= this.ExColPros[col].ColMaxLength;
+                        if (okYn)
                         {
                             outValue = inValue;
                         }
@@ -171,66 +171,63 @@ namespace synoTro
 
                     case GridColumnInputType.DateColumn:
                     {
-                        DateTime time;
-                        flag = DateTime.TryParse(inValue, out time);
-                        if (flag)
+                        DateTime dateValue;
+                        okYn = DateTime.TryParse(inValue, out dateValue);
+                        if (okYn)
                         {
-                            outValue = time;
+                            outValue = dateValue;
                         }
                         break;
                     }
                     case GridColumnInputType.PercentCol:
                     {
-                        decimal num5 = new decimal(0);
+                        decimal percentValue = 0m;
                         if (inValue.EndsWith("%"))
                         {
                             inValue = inValue.Replace("%", "");
-                            flag = decimal.TryParse(inValue, out num5);
-                            num5 /= new decimal(100);
+                            okYn = decimal.TryParse(inValue, out percentValue);
+                            percentValue /= 100m;
                         }
                         else
                         {
-                            flag = decimal.TryParse(inValue, out num5);
+                            okYn = decimal.TryParse(inValue, out percentValue);
                         }
-                        if (flag)
+                        if (okYn)
                         {
-                            outValue = num5;
+                            outValue = percentValue;
                         }
                         break;
                     }
                     case GridColumnInputType.comboCol:
                     {
-                        IEnumerable<short> enumerable = from x in this.ExColPros[col].DisplayValues
+                        IEnumerable<short> codes = from x in this.ExColPros[col].DisplayValues
                             where x.Value == inValue
                             select x.Key;
-                        flag = false;
-                        foreach (short num in enumerable)
+                        okYn = false;
+                        foreach (short code in codes)
                         {
-                            int num6 = num;
-                            outValue = num6;
-                            flag = true;
+                            outValue = (int)code;
+                            okYn = true;
                             break;
                         }
                         break;
                     }
                     case GridColumnInputType.BoolCol:
                     {
-                        string str = inValue.ToUpper();
-                        bool flag2 = str == "TRUE";
-                        outValue = flag2;
+                        outValue = inValue.ToUpper() == "TRUE";
                         break;
                     }
                     case GridColumnInputType.yyyymmColumn:
                     {
-                        DateTime time2;
+                        DateTime date;
                         inValue = inValue.Trim();
                         if (inValue.Length != 6)
                         {
-                            flag = false;
+                            okYn = false;
                             break;
                         }
-                        string dateTime = inValue.Substring(0, 4) + "-" + inValue.Substring(4, 2) + "-1";
-                        flag = DateTime.TryParse(dateTime, out time2);
+                        string dateText = inValue.Substring(0, 4) + "-" + inValue.Substring(4, 2) + "-1";
+                        okYn = DateTime.TryParse(dateText, out date);
                         outValue = inValue;
                         break;
                     }
@@ -243,12 +240,12 @@ namespace synoTro
             {
                 outValue = DBNull.Value;
             }
-            return flag;
+            return okYn;
         }
 
         public decimal GetDecimalValue(object value)
         {
-            decimal result = new decimal(0);
+            decimal result = 0m;
             if (value != null)
             {
                 decimal.TryParse(value.ToString(), out result);
@@ -370,9 +367,9 @@ namespace synoTro
         {
             if (this._exCheckDataYn && (e.FormattedValue.ToString() != ""))
             {
-                object obj2 = null;
+                object cellValue = null;
                 string errorText = "";
-                if (!this.ConverCellValue(e.ColumnIndex, e.FormattedValue.ToString(), ref obj2))
+                if (!this.ConverCellValue(e.ColumnIndex, e.FormattedValue.ToString(), ref cellValue))
                 {
                     errorText = "输入的数值不正确!";
                 }
@@ -493,24 +490,23 @@ namespace synoTro
                 list.Sort(new Comparison<Point>(this.CompareRowCol));
                 for (int i = 0; i < list.Count; i++)
                 {
-                    Point point = list[i];
-                    int x = point.X;
-                    if (x > 0)
+                    int row = list[i].X;
+                    if (row > 0)
                     {
-                        int num3 = x - 1;
-                        int y = list[i].Y;
-                        GridColumnInputType columnInputType = this.ExColPros[y].ColumnInputType;
-                        if (((columnInputType >= GridColumnInputType.intCol) && (columnInputType <= GridColumnInputType.Decimal)) && !base[y, x].ReadOnly)
+                        int prevRow = row - 1;
+                        int col = list[i].Y;
+                        GridColumnInputType columnInputType = this.ExColPros[col].ColumnInputType;
+                        if (((columnInputType >= GridColumnInputType.intCol) && (columnInputType <= GridColumnInputType.Decimal)) && !base[col, row].ReadOnly)
                         {
                             try
                             {
                                 if (columnInputType == GridColumnInputType.intCol)
                                 {
-                                    base[y, x].Value = GetIntValue(base[y, num3].Value) + AddNum;
+                                    base[col, row].Value = GetIntValue(base[col, prevRow].Value) + AddNum;
                                 }
                                 else
                                 {
-                                    base[y, x].Value = GetDecimalValue(base[y, num3].Value) + AddNum;
+                                    base[col, row].Value = GetDecimalValue(base[col, prevRow].Value) + AddNum;
                                 }
                             }
                             catch (Exception)
@@ -524,12 +520,12 @@ namespace synoTro
 
         private int CompareRowCol(Point cellA, Point cellB)
         {
-            int num = this.CompareXy(cellA.X, cellB.X);
-            if (num == 0)
+            int result = this.CompareXy(cellA.X, cellB.X);
+            if (result == 0)
             {
-                num = this.CompareXy(cellA.Y, cellB.Y);
+                result = this.CompareXy(cellA.Y, cellB.Y);
             }
-            return num;
+            return result;
         }
 
         private int CompareXy(int x, int y)
@@ -626,7 +622,7 @@ namespace synoTro
 
         public int CopyPreviousCell()
         {
-            int num = 0;
+            int count = 0;
             if (base.SelectedCells.Count > 0)
             {
                 this.exAddUndo(base.SelectedCells);
@@ -638,19 +634,17 @@ namespace synoTro
                 list.Sort(new Comparison<Point>(this.CompareRowCol));
                 for (int i = 0; i < list.Count; i++)
                 {
-                    Point point = list[i];
-                    int x = point.X;
-                    if (x > 0)
+                    int row = list[i].X;
+                    if (row > 0)
                     {
-                        int num4 = x - 1;
-                        int y = list[i].Y;
-                        if ((this.ExColPros[y].ColumnInputType == GridColumnInputType.comboCol) || !base[y, x].ReadOnly)
+                        int prevRow = row - 1;
+                        int col = list[i].Y;
+                        if ((this.ExColPros[col].ColumnInputType == GridColumnInputType.comboCol) || !base[col, row].ReadOnly)
                         {
                             try
                             {
-                                DataGridViewCell cell2 = base[y, x];
-                                cell2.Value = base[y, num4].Value;
-                                num++;
+                                base[col, row].Value = base[col, prevRow].Value;
+                                count++;
                             }
                             catch (Exception)
                             {
@@ -659,12 +653,12 @@ namespace synoTro
                     }
                 }
             }
-            return num;
+            return count;
         }
 
         public int exDeleteCellsValue()
         {
-            int num = 0;
+            int count = 0;
             if (!base.ReadOnly)
             {
                 this.exAddUndo(base.SelectedCells);
@@ -684,7 +678,7 @@ namespace synoTro
                                 cell.Value = DBNull.Value;
                             }
                         }
-                        num++;
+                        count++;
                     }
                     catch (Exception)
                     {
@@ -695,7 +689,7 @@ namespace synoTro
                     this.edit.originalCellValue = base.CurrentCell.Value;
                 }
             }
-            return num;
+            return count;
         }
 
         private void gridCombox_Enter(object sender, EventArgs e)
@@ -714,10 +708,10 @@ namespace synoTro
                 this.gridCombox.DroppedDown = true;
                 if ((e.KeyChar >= '1') && (e.KeyChar <= '9'))
                 {
-                    int num = e.KeyChar - '1';
-                    if (this.gridCombox.Items.Count > num)
+                    int index = e.KeyChar - '1';
+                    if (this.gridCombox.Items.Count > index)
                     {
-                        this.gridCombox.SelectedIndex = num;
+                        this.gridCombox.SelectedIndex = index;
                     }
                 }
             }
@@ -1148,31 +1142,29 @@ namespace synoTro
                 int rowIndex = base.CurrentCell.RowIndex;
                 int columnIndex = base.CurrentCell.ColumnIndex;
                 bool endYn = text.EndsWith("\r\n");
-                string[] strArray = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                string[] lines = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
                 List<DataGridViewCell> list = new List<DataGridViewCell>();
                 List<string> cellValues = new List<string>();
-                for (int i = 0; i < strArray.Length; i++)
+                for (int i = 0; i < lines.Length; i++)
                 {
                     if ((rowIndex + i) < base.RowCount)
                     {
-                        if ((!endYn) || (i != (strArray.Length - 1)))
+                        if ((!endYn) || (i != (lines.Length - 1)))
                         {
-                            DataGridViewRow row;
-                            int num5;
-                            if (strArray[i].StartsWith("\t"))
+                            if (lines[i].StartsWith("\t"))
                             {
-                                strArray[i] = strArray[i].Substring(1, strArray[i].Length - 1);
+                                lines[i] = lines[i].Substring(1, lines[i].Length - 1);
                             }
-                            string[] strArray2 = strArray[i].Split(new char[] { '\t' });
+                            string[] values = lines[i].Split(new char[] { '\t' });
 
-                            row = base.Rows[rowIndex + i];
+                            DataGridViewRow row = base.Rows[rowIndex + i];
 
-                            for (num5 = 0; num5 < strArray2.Length; num5++)
+                            for (int col = 0; col < values.Length; col++)
                             {
-                                if ((columnIndex + num5) < base.ColumnCount)
+                                if ((columnIndex + col) < base.ColumnCount)
                                 {
-                                    list.Add(row.Cells[columnIndex + num5]);
-                                    cellValues.Add(strArray2[num5]);
+                                    list.Add(row.Cells[columnIndex + col]);
+                                    cellValues.Add(values[col]);
                                 }
                             }
                         }
@@ -1197,7 +1189,7 @@ namespace synoTro
             int rowIndex = cell.RowIndex;
             if (base.Columns[columnIndex].Visible && !cell.ReadOnly)
             {
-                object obj2 = null;
+                object cellValue = null;
                 bool cancelYn = false;
                 if (this.exGridPasting != null)
                 {
@@ -1205,9 +1197,9 @@ namespace synoTro
                 }
                 if (!cancelYn && this.PasteCheckYn)
                 {
-                    if (this.ConverCellValue(columnIndex, value, ref obj2))
+                    if (this.ConverCellValue(columnIndex, value, ref cellValue))
                     {
-                        cell.Value = obj2;
+                        cell.Value = cellValue;
                         return;
                     }
                 }
@@ -1224,7 +1216,7 @@ namespace synoTro
             GridColumnInputType columnInputType = this.ExColPros[columnIndex].ColumnInputType;
             if (columnInputType == GridColumnInputType.intCol)
             {
-                if (e.KeyChar == '\x0008')
+                if (e.KeyChar == '\b')
                 {
                     return;
                 }
@@ -1236,8 +1228,8 @@ namespace synoTro
                     }
                     else
                     {
-                        DataGridViewTextBoxEditingControl control = sender as DataGridViewTextBoxEditingControl;
-                        if (control.Text.Contains("-") || (control.SelectionStart != 0))
+                        DataGridViewTextBoxEditingControl textBox = sender as DataGridViewTextBoxEditingControl;
+                        if (textBox.Text.Contains("-") || (textBox.SelectionStart != 0))
                         {
                             e.Handled = true;
                         }
@@ -1246,22 +1238,21 @@ namespace synoTro
             }
             else if ((columnInputType == GridColumnInputType.Single) || (columnInputType == GridColumnInputType.Double) || (columnInputType == GridColumnInputType.Decimal))
             {
-                if (e.KeyChar == '\x0008')
+                if (e.KeyChar == '\b')
                 {
                     return;
                 }
                 if ((e.KeyChar < '0') || (e.KeyChar > '9'))
                 {
-                    DataGridViewTextBoxEditingControl control2 = sender as DataGridViewTextBoxEditingControl;
-                    if ((e.KeyChar == '.') && !control2.Text.Contains(".") && (control2.Text.Length > 0) && (control2.SelectionStart != 0))
+                    DataGridViewTextBoxEditingControl textBox = sender as DataGridViewTextBoxEditingControl;
+                    if ((e.KeyChar == '.') && !textBox.Text.Contains(".") && (textBox.Text.Length > 0) && (textBox.SelectionStart != 0))
                     {
                         e.Handled = false;
                         return;
                     }
                     if (e.KeyChar == '-')
                     {
-                        DataGridViewTextBoxEditingControl control3 = sender as DataGridViewTextBoxEditingControl;
-                        if (control3.Text.Contains("-") || (control3.SelectionStart != 0))
+                        if (textBox.Text.Contains("-") || (textBox.SelectionStart != 0))
                         {
                             e.Handled = true;
                             return;
@@ -1442,7 +1433,7 @@ namespace synoTro
 
         public class gridUndo
         {
-            private const int undoMax = 0x3e8;
+            private const int undoMax = 1000;
             private List<undoClass> undoList = new List<undoClass>();
 
             public void AddUndo(int col, int row, object originalValue)
@@ -1772,29 +1763,29 @@ namespace synoTro
             {
                 if (findStr != "")
                 {
-                    bool flag = false;
+                    bool foundYn = false;
                     bool isChecked = this.checkBox_Exact.Checked;
                     for (int i = rowIndex; i < maxRowIndex; i++)
                     {
                         DataGridViewCell cell = this.grid1[ColName, i];
-                        string str = cell.FormattedValue.ToString();
+                        string cellText = cell.FormattedValue.ToString();
                         if (isChecked)
                         {
-                            if (str == findStr)
+                            if (cellText == findStr)
                             {
                                 this.grid1.CurrentCell = cell;
-                                flag = true;
+                                foundYn = true;
                                 break;
                             }
                         }
-                        else if (str.IndexOf(findStr) > -1)
+                        else if (cellText.IndexOf(findStr) > -1)
                         {
                             this.grid1.CurrentCell = cell;
-                            flag = true;
+                            foundYn = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!foundYn)
                     {
                         if (rowIndex > 0)
                         {
