@@ -25,26 +25,26 @@ namespace synoTro
         public static extern bool SetConsoleCtrlHandler(IntPtr handlerRoutine, bool add);
         [DllImport("kernel32.dll", EntryPoint = "AttachConsole")]
         public static extern bool AttachConsole(int dwProcessId);
-        public static Int64 Tolong(int height,int low)
+        public static Int64 Tolong(int high,int low)
         {
-            Int64 clong = (UInt32)height;
+            Int64 clong = (UInt32)high;
 			clong = clong << 32;
 			clong = clong | (UInt32)low;
 			return clong;
         }
 
-        public static DateTime CreationTime(Win32.FILETIME myData)
+        public static DateTime ToDateTime(Win32.FILETIME myData)
         {
-            long temMyDat = Tolong(myData.dwHighDateTime, myData.dwLowDateTime);
-            return DateTime.FromFileTimeUtc(temMyDat).ToLocalTime();
+            long fileTime = Tolong(myData.dwHighDateTime, myData.dwLowDateTime);
+            return DateTime.FromFileTimeUtc(fileTime).ToLocalTime();
         }
         private static MyFileInfoClass GetFileInfo(Win32.WIN32_FIND_DATA FileData,string thePath)
         {
             MyFileInfoClass MyFileInfo = new MyFileInfoClass();
             MyFileInfo.FileName = FileData.cFileName;
             MyFileInfo.FileSize = Win32.Tolong(FileData.nFileSizeHigh, FileData.nFileSizeLow);
-            MyFileInfo.FileWriteTime = Win32.CreationTime(FileData.ftLastWriteTime);
-            MyFileInfo.DirYn = ((FileData.dwFileAttributes & 0x10) != 0 );
+            MyFileInfo.FileWriteTime = Win32.ToDateTime(FileData.ftLastWriteTime);
+            MyFileInfo.DirYn = ((FileData.dwFileAttributes & (int)System.IO.FileAttributes.Directory) != 0 );
             return MyFileInfo;
         }
 
@@ -54,11 +54,11 @@ namespace synoTro
             bool tf =  GetFileAttributesEx(FullPath, 0, ref fileData);
             if (tf)
             {
-                theFile.FileWriteTime = Win32.CreationTime(fileData.ftLastWriteTime);
-                theFile.FileCreationTime = Win32.CreationTime(fileData.ftCreationTime);
-                theFile.FileLastAcccessTime = Win32.CreationTime(fileData.ftLastAccessTime);
+                theFile.FileWriteTime = Win32.ToDateTime(fileData.ftLastWriteTime);
+                theFile.FileCreationTime = Win32.ToDateTime(fileData.ftCreationTime);
+                theFile.FileLastAcccessTime = Win32.ToDateTime(fileData.ftLastAccessTime);
                 theFile.FileSize = Win32.Tolong(fileData.nFileSizeHigh, fileData.nFileSizeLow);
-                if ((fileData.dwFileAttributes & 0x10) != 0 ){ theFile.DirYn = true; }
+                if ((fileData.dwFileAttributes & (int)System.IO.FileAttributes.Directory) != 0 ){ theFile.DirYn = true; }
             }
             return tf;
         }
@@ -67,12 +67,11 @@ namespace synoTro
         {
             WIN32_FIND_DATA winFind =new WIN32_FIND_DATA();
            
-            IntPtr Handl=INVALID_HANDLE_VALUE;
-            Handl =  Win32.FindFirstFile(FileName, ref winFind);
+            IntPtr Handl = Win32.FindFirstFile(FileName, ref winFind);
             if (Handl != INVALID_HANDLE_VALUE)
             {
                 Win32.FindClose(Handl);
-                return Win32.CreationTime(winFind.ftLastWriteTime);
+                return Win32.ToDateTime(winFind.ftLastWriteTime);
             }
             else
             {
@@ -83,10 +82,10 @@ namespace synoTro
         public static DateTime GetFileDateA(string FileName)
         {
             Win32.WIN32_FILE_ATTRIBUTE_DATA winFind = new Win32.WIN32_FILE_ATTRIBUTE_DATA();
-            bool Handl = GetFileAttributesEx(FileName, 0,ref winFind);
-            if (Handl)
+            bool tf = GetFileAttributesEx(FileName, 0,ref winFind);
+            if (tf)
             {
-                return Win32.CreationTime(winFind.ftLastWriteTime);
+                return Win32.ToDateTime(winFind.ftLastWriteTime);
             }
             else
             {
@@ -96,8 +95,8 @@ namespace synoTro
         public static Int64 GetFileSize(string FileName)
         {
             Win32.WIN32_FILE_ATTRIBUTE_DATA winFind = new Win32.WIN32_FILE_ATTRIBUTE_DATA();
-            bool Handl = Win32.GetFileAttributesEx(FileName, 0,ref winFind);
-            if (Handl==true)
+            bool tf = Win32.GetFileAttributesEx(FileName, 0,ref winFind);
+            if (tf==true)
             {
                return Win32.Tolong(winFind.nFileSizeHigh,winFind.nFileSizeLow);
             }
@@ -115,8 +114,7 @@ namespace synoTro
 
             }
 			Win32.WIN32_FIND_DATA FindFileData = new WIN32_FIND_DATA();
-			IntPtr hFind = INVALID_HANDLE_VALUE;
-			hFind = Win32.FindFirstFile(System.IO.Path.Combine(rootDir, @"*.*"), ref FindFileData);
+			IntPtr hFind = Win32.FindFirstFile(System.IO.Path.Combine(rootDir, @"*.*"), ref FindFileData);
 			if (hFind != INVALID_HANDLE_VALUE)
 			{
 				try
