@@ -39,26 +39,26 @@ namespace synoTro
         ///</summary> 
         private void InitGrid()
         {
-            exGrid.exColPropertyClass S;
+            exGrid.exColPropertyClass ecpc;
 
-            foreach (DataGridViewTextBoxColumn C in exGrid1.Columns)
+            foreach (DataGridViewTextBoxColumn c in exGrid1.Columns)
             {
-                C.SortMode = DataGridViewColumnSortMode.NotSortable;
+                c.SortMode = DataGridViewColumnSortMode.NotSortable;
 
-                S = new exGrid.exColPropertyClass();
-                if (C.Name != "Col_xh")
+                ecpc = new exGrid.exColPropertyClass();
+                if (c.Name != "Col_xh")
                 {
-                    C.ValueType = typeof(string);
-                    S.ColumnInputType = GridColumnInputType.TextColumm;
-                    S.ColMaxLength = C.MaxInputLength;
+                    c.ValueType = typeof(string);
+                    ecpc.ColumnInputType = GridColumnInputType.TextColumm;
+                    ecpc.ColMaxLength = c.MaxInputLength;
                 }
                 else
                 {
-                    C.ValueType = typeof(int);
-                    S.ColumnInputType = GridColumnInputType.intCol;
-                    S.ColMaxLength = 10;
+                    c.ValueType = typeof(int);
+                    ecpc.ColumnInputType = GridColumnInputType.intCol;
+                    ecpc.ColMaxLength = 10;
                 }
-                exGrid1.ExColPros.Add(S);
+                exGrid1.ExColPros.Add(ecpc);
             }
 
         }

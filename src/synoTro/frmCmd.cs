@@ -361,7 +361,7 @@ namespace synoTro
         private void runCmd()
         {
             bool runYn = true;
-            string txt = exCombox1.Text; ;
+            string txt = exCombox1.Text;
 
             if (txt.ToLower() == "cls") {
                 output_textBox.Text = "";
@@ -401,14 +401,14 @@ namespace synoTro
                 }
             }
             if (!isCmd) {
-                string sqlLeft = cmdTxt.Substring(0, 2).ToLower();
-                string sqlLeft2 = "";
+                string cmdLeft2 = cmdTxt.Substring(0, 2).ToLower();
+                string cmdLeft5 = "";
                 if (cmdTxt.Length >= 5)
-                    sqlLeft2 = cmdTxt.Substring(0, 5).ToLower();
-                if (sqlLeft == "cd") {
+                    cmdLeft5 = cmdTxt.Substring(0, 5).ToLower();
+                if (cmdLeft2 == "cd") {
                     isCmd = IsCdCmdYn(cmdTxt, 2);
                 }
-                if (sqlLeft2 == "chdir") {
+                if (cmdLeft5 == "chdir") {
                     isCmd = IsCdCmdYn(cmdTxt, 5);
                 }
             }
@@ -919,7 +919,7 @@ namespace synoTro
                     }
 
                 }
-                if (tip.baseLst[ind].paramLst.Count > 0 && !yn && !yn) {
+                if (tip.baseLst[ind].paramLst.Count > 0 && !yn) {
 
                     foreach (xmlData.cmdBaseInfo info in tip.baseLst[ind].paramLst) {
                         if (info.cmdName.ToLower() == txt1) {
@@ -937,7 +937,6 @@ namespace synoTro
         // 其他键处理
         private void doOtherPressWork(ref bool doYn)
         {
-            TreeNode tn = new TreeNode();
             if (exGrid_Tip.Visible) {
                 int endInd = exCombox1.SelectionStart - tip.startIndex;
                 if (endInd > 0) {

@@ -60,13 +60,13 @@ namespace synoTro
 				ecpc = new exGrid.exColPropertyClass();
 				if (c.Name != "Col_xh")
 				{
-					c.ValueType = Type.GetType("System.String");
+					c.ValueType = typeof(string);
 					ecpc.ColumnInputType = GridColumnInputType.TextColumm;
 					ecpc.ColMaxLength = c.MaxInputLength;
 				}
 				else
 				{
-					c.ValueType = Type.GetType("System.Int32");
+					c.ValueType = typeof(int);
 					ecpc.ColumnInputType = GridColumnInputType.intCol;
 					ecpc.ColMaxLength = 10;
 				}

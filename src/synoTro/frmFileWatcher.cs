@@ -26,7 +26,7 @@ namespace synoTro
         private void frmFileWatcher_Load(object sender, EventArgs e)
         {
             Icon = synoTro.Properties.Resources._205;
-            foreach (DataGridViewColumn C in exGrid1.Columns) {
+            foreach (DataGridViewColumn c in exGrid1.Columns) {
                 exGrid1.ExColPros.Add(new exGrid.exColPropertyClass());
             }
             StartWatch(Environment.CurrentDirectory, "*.*", false);
