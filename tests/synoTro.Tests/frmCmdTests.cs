@@ -82,8 +82,12 @@ namespace synoTro.Tests
 
         static bool Exited(int id)
         {
-            string stat = "/proc/" + id + "/stat";
-            return !File.Exists(stat) || File.ReadAllText(stat).Contains(") Z ");
+            try {
+                return File.ReadAllText("/proc/" + id + "/stat").Contains(") Z ");
+            }
+            catch (IOException) {  // 进程已经没有了(读的时候也可能刚好结束)
+                return true;
+            }
         }
 
         [Fact]
